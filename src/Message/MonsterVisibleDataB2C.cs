@@ -136,5 +136,32 @@ namespace SolleDex.Message
 
             }
         }
+
+        /// <summary>
+        /// Reads what WriteExternal writes, in the same order, and the four card bytes only when
+        /// MType is above MType3.
+        /// </summary>
+        public void ReadExternal(IInputStream input)
+        {
+            MonsterID = input.GetS32();
+            DisplayName = input.GetUTF();
+            this.Atype = input.GetEnum8<MonsterAtype>();
+            this.Qcolor = input.GetEnum8<MonsterQcolor>();
+            this.MType = input.GetEnum8<MonsterType>();
+            this.AttackType = input.GetEnum8<MonsterAttackType>();
+            this.SenceType = input.GetUTF();
+            this.Title = input.GetUTF();
+            UnitHeirInfo = input.GetExt<HeirInfo>();
+            hpPlies = input.GetU8();
+
+            if (this.MType > MonsterType.MType3)
+            {
+                cardData = new CardType[4];
+                for (byte i = 0; i < 4; i++)
+                {
+                    cardData[i] = input.GetEnum8<CardType>();
+                }
+            }
+        }
     }
 }

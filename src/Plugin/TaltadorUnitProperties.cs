@@ -3,7 +3,6 @@ using CommonAI.Zone;
 using CommonLang.IO;
 using CommonLang.IO.Attribute;
 using CommonLang.Property;
-using CommonLang.Property.Designer;
 using System;
 using System.Drawing.Design;
 

@@ -6,7 +6,6 @@ using CommonAI.ZoneClient.Helper;
 using System.Collections.Generic;
 using SolleDex.Message;
 using SolleDex.Plugin;
-using SolleDex.TaltadorMapSkin.SkinClient;
 
 namespace SolleDex.ZoneClient.TaltadorClientVirtual
 {

@@ -1,0 +1,113 @@
+using System.Collections.Generic;
+using System.IO;
+using CommonAI.Zone.ZoneEditor;
+using CommonLang;
+using CommonLang.IO;
+
+namespace SolleDex.EditorData
+{
+    /// <summary>
+    /// Saves each scene's region and unit snapshots to files named by scene ID, and loads them
+    /// back for the map screens.
+    /// </summary>
+    public static class SceneSnapManager
+    {
+        private static HashMap<int, List<RegionSnapData>> s_scene_snaps = new HashMap<int, List<RegionSnapData>>();
+        private static HashMap<int, UnitSnapData> s_scene_unit_snaps = new HashMap<int, UnitSnapData>();
+
+        /// <summary>
+        /// One file per scene with the list of its regions: name, position and attributes.
+        /// </summary>
+        public static void SaveAllSceneSnap(EditorTemplatesData datas, DirectoryInfo dir)
+        {
+            dir.Create();
+            foreach (SceneData scene in datas.Scenes)
+            {
+                List<RegionSnapData> list = new List<RegionSnapData>();
+                foreach (RegionData region in scene.Regions)
+                {
+                    RegionSnapData snap = new RegionSnapData();
+                    snap.full_name = region.Name;
+                    snap.x = region.X;
+                    snap.y = region.Y;
+                    foreach (var item in region.Attributes)
+                    {
+                        snap.attributes[item.Key] = item.Value;
+                    }
+                    list.Add(snap);
+                }
+                using (FileStream file = File.Create(Path.Combine(dir.FullName, scene.ID.ToString())))
+                {
+                    IOutputStream output = new OutputStream(file);
+                    output.PutList(list, output.PutExt);
+                }
+            }
+        }
+
+        /// <summary>
+        /// One file per scene with the unit snapshot of its shown objects and points.
+        /// </summary>
+        public static void SaveAllSceneSnapExt(EditorTemplatesData datas, DirectoryInfo dir)
+        {
+            dir.Create();
+            foreach (SceneData scene in datas.Scenes)
+            {
+                using (FileStream file = File.Create(Path.Combine(dir.FullName, scene.ID.ToString())))
+                {
+                    new UnitSnapData(scene).WriteExternal(new OutputStream(file));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Replaces what was loaded before with every file of the two folders, keyed by scene ID.
+        /// A folder that does not exist loads nothing.
+        /// </summary>
+        public static void InitSceneSnap(string snap_dir, string unit_snap_dir)
+        {
+            var scene_snaps = new HashMap<int, List<RegionSnapData>>();
+            var scene_unit_snaps = new HashMap<int, UnitSnapData>();
+            if (Directory.Exists(snap_dir))
+            {
+                foreach (string path in Directory.GetFiles(snap_dir))
+                {
+                    using (FileStream file = File.OpenRead(path))
+                    {
+                        IInputStream input = new InputStream(file);
+                        scene_snaps[int.Parse(Path.GetFileName(path))] = input.GetList(input.GetExt<RegionSnapData>);
+                    }
+                }
+            }
+            if (Directory.Exists(unit_snap_dir))
+            {
+                foreach (string path in Directory.GetFiles(unit_snap_dir))
+                {
+                    using (FileStream file = File.OpenRead(path))
+                    {
+                        UnitSnapData snap = new UnitSnapData();
+                        snap.ReadExternal(new InputStream(file));
+                        scene_unit_snaps[int.Parse(Path.GetFileName(path))] = snap;
+                    }
+                }
+            }
+            s_scene_snaps = scene_snaps;
+            s_scene_unit_snaps = scene_unit_snaps;
+        }
+
+        /// <summary>
+        /// The regions loaded for a scene, or null when none were.
+        /// </summary>
+        public static List<RegionSnapData> GetSceneSnap(int scene_id)
+        {
+            return s_scene_snaps.Get(scene_id);
+        }
+
+        /// <summary>
+        /// The unit snapshot loaded for a scene, or null when none was.
+        /// </summary>
+        public static UnitSnapData GetSceneUnitSnap(int scene_id)
+        {
+            return s_scene_unit_snaps.Get(scene_id);
+        }
+    }
+}
