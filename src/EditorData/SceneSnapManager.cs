@@ -20,8 +20,7 @@ namespace SolleDex.EditorData
         /// </summary>
         public static void SaveAllSceneSnap(EditorTemplatesData datas, DirectoryInfo dir)
         {
-            dir.Create();
-            foreach (SceneData scene in datas.Scenes)
+            SaveEachScene(datas, dir, (scene, output) =>
             {
                 List<RegionSnapData> list = new List<RegionSnapData>();
                 foreach (RegionData region in scene.Regions)
@@ -36,12 +35,8 @@ namespace SolleDex.EditorData
                     }
                     list.Add(snap);
                 }
-                using (FileStream file = File.Create(Path.Combine(dir.FullName, scene.ID.ToString())))
-                {
-                    IOutputStream output = new OutputStream(file);
-                    output.PutList(list, output.PutExt);
-                }
-            }
+                output.PutList(list, output.PutExt);
+            });
         }
 
         /// <summary>
@@ -49,14 +44,7 @@ namespace SolleDex.EditorData
         /// </summary>
         public static void SaveAllSceneSnapExt(EditorTemplatesData datas, DirectoryInfo dir)
         {
-            dir.Create();
-            foreach (SceneData scene in datas.Scenes)
-            {
-                using (FileStream file = File.Create(Path.Combine(dir.FullName, scene.ID.ToString())))
-                {
-                    new UnitSnapData(scene).WriteExternal(new OutputStream(file));
-                }
-            }
+            SaveEachScene(datas, dir, (scene, output) => new UnitSnapData(scene).WriteExternal(output));
         }
 
         /// <summary>
@@ -65,33 +53,50 @@ namespace SolleDex.EditorData
         /// </summary>
         public static void InitSceneSnap(string snap_dir, string unit_snap_dir)
         {
-            var scene_snaps = new HashMap<int, List<RegionSnapData>>();
-            var scene_unit_snaps = new HashMap<int, UnitSnapData>();
-            if (Directory.Exists(snap_dir))
+            var scene_snaps = LoadEachScene(snap_dir, input => input.GetList(input.GetExt<RegionSnapData>));
+            var scene_unit_snaps = LoadEachScene(unit_snap_dir, input =>
             {
-                foreach (string path in Directory.GetFiles(snap_dir))
-                {
-                    using (FileStream file = File.OpenRead(path))
-                    {
-                        IInputStream input = new InputStream(file);
-                        scene_snaps[int.Parse(Path.GetFileName(path))] = input.GetList(input.GetExt<RegionSnapData>);
-                    }
-                }
-            }
-            if (Directory.Exists(unit_snap_dir))
-            {
-                foreach (string path in Directory.GetFiles(unit_snap_dir))
-                {
-                    using (FileStream file = File.OpenRead(path))
-                    {
-                        UnitSnapData snap = new UnitSnapData();
-                        snap.ReadExternal(new InputStream(file));
-                        scene_unit_snaps[int.Parse(Path.GetFileName(path))] = snap;
-                    }
-                }
-            }
+                UnitSnapData snap = new UnitSnapData();
+                snap.ReadExternal(input);
+                return snap;
+            });
             s_scene_snaps = scene_snaps;
             s_scene_unit_snaps = scene_unit_snaps;
+        }
+
+        /// <summary>
+        /// Creates the folder and writes one file for each scene, named by the scene's ID.
+        /// </summary>
+        private static void SaveEachScene(EditorTemplatesData datas, DirectoryInfo dir, Action<SceneData, IOutputStream> write)
+        {
+            dir.Create();
+            foreach (SceneData scene in datas.Scenes)
+            {
+                using (FileStream file = File.Create(Path.Combine(dir.FullName, scene.ID.ToString())))
+                {
+                    write(scene, new OutputStream(file));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reads every file of the folder, keyed by the scene ID that names it; empty when the
+        /// folder does not exist.
+        /// </summary>
+        private static HashMap<int, T> LoadEachScene<T>(string dir, Func<IInputStream, T> read)
+        {
+            var loaded = new HashMap<int, T>();
+            if (Directory.Exists(dir))
+            {
+                foreach (string path in Directory.GetFiles(dir))
+                {
+                    using (FileStream file = File.OpenRead(path))
+                    {
+                        loaded[int.Parse(Path.GetFileName(path))] = read(new InputStream(file));
+                    }
+                }
+            }
+            return loaded;
         }
 
         /// <summary>
