@@ -166,6 +166,12 @@ namespace SolleDex.Tests
                 Assert.Equal(0, scene.ZoneData.TerrainMatrix[1, 1]);
                 c.Dispose();
                 Assert.Null(c.Terrain);
+                // Switching the mode leaves each layer disposing only the terrain it owns.
+                b.Dispose();
+                Assert.Same(a.Terrain, b.Terrain);
+                TaltadorZoneFactoryBot.SaveMemory = true;
+                d.Dispose();
+                Assert.Null(d.Terrain);
             }
             finally
             {

@@ -87,7 +87,7 @@ namespace SolleDex.Plugin
             protected override void DisposeTerrain()
             {
                 // Shared terrain is not disposed here, since other bot layers may still use it.
-                if (SaveMemory)
+                if (IsShareTerrain)
                 {
                 }
                 else
