@@ -130,8 +130,7 @@ namespace SolleDex.Message
                 // Without a card source, each of slots 0 to 3 is written as CardType.Empty.
                 for (byte i = 0; i < 4; i++)
                 {
-                    CardType type = cardInterface == null ? CardType.Empty : cardInterface.GetCardData(i);
-                    output.PutEnum8((cardInterface == null ? CardType.Empty : cardInterface.GetCardData(i)));
+                    output.PutEnum8(cardInterface == null ? CardType.Empty : cardInterface.GetCardData(i));
                 }
 
             }

@@ -72,8 +72,7 @@ namespace SolleDex.Plugin
             {
                 // Above base speed the cooldown shrinks inversely: with a total of 1000 and speed
                 // 20000, the result is 500. Integer division truncates.
-                int speedValue = (totalCDTime * BaseAttackSpeed) / atkSpeed;
-                return speedValue;
+                return (totalCDTime * BaseAttackSpeed) / atkSpeed;
             }
             else
                 return totalCDTime;

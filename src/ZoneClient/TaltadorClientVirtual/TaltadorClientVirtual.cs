@@ -46,21 +46,13 @@ namespace SolleDex.ZoneClient.TaltadorClientVirtual
 
         public virtual bool IsEnemy(ZoneUnit unit)
         {
-            bool ret = false;
-
             // Any differing Force counts as enemy, so a unit is either enemy or ally, never
             // neither.
-            ret = this.mOwner.Force != unit.Force;
-
-            return ret;
+            return this.mOwner.Force != unit.Force;
         }
         public virtual bool IsAllies(ZoneUnit unit)
         {
-            bool ret = false;
-
-            ret = this.mOwner.Force == unit.Force;
-
-            return ret;
+            return this.mOwner.Force == unit.Force;
         }
 
         public virtual string GetPlayerUUID()
